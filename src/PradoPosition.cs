@@ -1,0 +1,25 @@
+using UnityEngine;
+/// <summary>
+/// Applies the inspector offsets once at Start as local values, so they are relative to Object's
+/// parent. The rotation fields are Euler angles in degrees.
+/// </summary>
+public class PradoPosition : MonoBehaviour
+{
+    public Transform Object;
+    public float Position_X;
+    public float Position_Y;
+    public float Position_Z;
+    public float Rotation_X;
+    public float Rotation_Y;
+    public float Rotation_Z;
+
+    void Start()
+    {
+        Object.transform.localPosition = new Vector3(Position_X, Position_Y, Position_Z);
+        Object.transform.localEulerAngles = new Vector3(Rotation_X, Rotation_Y, Rotation_Z);
+    }
+
+    void Update () 
+    {
+    }
+}
