@@ -98,6 +98,7 @@ static class Scenes
                 new Color(1, 0.5f, 0), new Color(0.5f, 0, 0.5f), new Color(0, 1, 1), new Color(0.5f, 0.5f, 0.5f), new Color(1, 0.4f, 0.7f), new Color(0.6f, 0.3f, 0.1f),
             };
         });
+        scene.Show(Enumerable.Range(1, 5).SelectMany(car => Enumerable.Range(0, 10).Select(k => "Car" + car + "_PaintLocks[" + k + "]")).Concat(new[] { "Text_", "Button", "Counter", "UnlockCars" }));
         // The ad offers are the counters' own objects, shown by the garage for car 2 and car 5.
         scene.Script<RewardedAdsCounter>(scene.Get("RewardedAds"), s => s.unityID = "placeholder-unity-game");
         scene.Script<RewardedAdsCounter12>(scene.Get("RewardedAds12"), s => s.unityID = "placeholder-unity-game");
@@ -123,6 +124,7 @@ static class Scenes
         });
         foreach (var type in Menu.Skip(2))
             scene.Script(type, null, null);
+        scene.Show(Enumerable.Range(2, 9).Select(n => "Lock" + n).Concat(new[] { "GameAds", "RemoveAdsGlow", "RemoveAds", "ShopButton", "Unlock_AllLevels", "Unlock_AllLevelsGlow" }));
         for (int n = 1; n <= 10; n++)
             Race(n, roots[n - 1], scene);
     }
@@ -217,6 +219,7 @@ static class Scenes
         race.Script<RccMainCameraPosition>(null, s => (s.Object, s.Position_Y, s.Position_Z) = (race.Get("RCC_MainCamera").transform, 3, -8));
         race.Script<LoosePoint>(null, s => (s.Position_X, s.Rotation_Y) = (5, 180));
         race.Script<Hit>(null, s => s.Rotation_Y = 90);
+        race.Show(new[] { "Nitro1", "L", "R" });
         foreach (var type in typeof(GameStart).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour)) && !t.Name.StartsWith("RCC_")).Except(NotInRaces).Except(race.Placed).OrderBy(t => t.Name).ToList())
             race.Script(type, null, null);
     }
@@ -243,6 +246,13 @@ static class Scenes
         }
 
         public void Name(string name, GameObject go) => named[name] = go;
+
+        /// <summary>Placeholders that the scene shows from the start, such as locks and buttons a purchase hides.</summary>
+        public void Show(IEnumerable<string> names)
+        {
+            foreach (var name in names)
+                Get(name).SetActive(true);
+        }
 
         /// <summary>The object a field of this name refers to: one per name in the scope.</summary>
         public GameObject Get(string field)

@@ -91,11 +91,12 @@ public class CreditVideoAdd : MonoBehaviour {
 				spin.SetActive (true);
 				PlayerPrefs.DeleteKey ("Check");
 				RTime.text = "Free";
-			} else if (ts.Seconds < 30) {
+			} else if (ts.TotalSeconds < 30) {
 				spin.SetActive (false);
 				Ad_Check = false;
 				Timer.SetActive (true);
-				// For example, 12 seconds after the reward the text reads "0:18".
+				// The cooldown is the first 30 seconds of the whole span. For example, 12 seconds
+				// after the reward the text reads "0:18".
 				RTime.text = -ts.Minutes + ":" +(30 - ts.Seconds);
 			} else {
 				Ad_Check = true;

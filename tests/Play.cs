@@ -20,8 +20,18 @@ static class Play
         return game;
     }
 
+    /// <summary>From the menu or a race: NextCode's first button reloads level 2, and the player wins it.</summary>
+    public static Game WinLevel2(this Game game) =>
+        game.Then("click NextCode.N1", "wait 0.4", "enter StartPoint Player", "wait 1.1", "enter FinishPoint Player");
+
+    /// <summary>The menu, then the garage.</summary>
+    public static Game Garage(this Game game) => game.Then("wait 0.2", "click GameQuit.Garage", "wait 0.2");
+
     /// <summary>The value that "show" prints for a path.</summary>
     public static string Value(this Game game, string path) => game.Do("show " + path).Split(" = ", 2)[1];
+
+    /// <summary>Whether the first object of that name in the scene is switched on.</summary>
+    public static bool On(string name) => Engine.Objects.First(o => o.name == name).activeSelf;
 
     /// <summary>The log lines written since a mark taken with Mark().</summary>
     public static string[] Since(int mark) => Engine.Log.Skip(mark).ToArray();
