@@ -93,9 +93,9 @@ namespace UnityEngine
                     mb.started = true;
                     Send(mb, "Start");
                 }
+            RunInvokes();
             Phase("FixedUpdate");
             Phase("Update");
-            RunInvokes();
             Phase("LateUpdate");
             Render();
             ProcessDestroys();
