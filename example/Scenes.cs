@@ -219,7 +219,7 @@ static class Scenes
         race.Script<RccMainCameraPosition>(null, s => (s.Object, s.Position_Y, s.Position_Z) = (race.Get("RCC_MainCamera").transform, 3, -8));
         race.Script<LoosePoint>(null, s => (s.Position_X, s.Rotation_Y) = (5, 180));
         race.Script<Hit>(null, s => s.Rotation_Y = 90);
-        race.Show(new[] { "Nitro1", "L", "R" });
+        race.Show(new[] { "Nitro1", "L", "R", "Track1", "Track_Env" });
         foreach (var type in typeof(GameStart).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour)) && !t.Name.StartsWith("RCC_")).Except(NotInRaces).Except(race.Placed).OrderBy(t => t.Name).ToList())
             race.Script(type, null, null);
     }

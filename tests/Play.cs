@@ -24,6 +24,9 @@ static class Play
     public static Game WinLevel2(this Game game) =>
         game.Then("click NextCode.N1", "wait 0.4", "enter StartPoint Player", "wait 1.1", "enter FinishPoint Player");
 
+    /// <summary>Level 2, reached from the menu by NextCode, on the frame its scripts start.</summary>
+    public static Game Race(params string[] actions) => Start("wait 0.2", "click NextCode.N1", "wait 0.1", "wait 0.034").Then(actions);
+
     /// <summary>The menu, then the garage.</summary>
     public static Game Garage(this Game game) => game.Then("wait 0.2", "click GameQuit.Garage", "wait 0.2");
 
