@@ -163,7 +163,9 @@ static class Scenes
             waypoint.transform.position = new Vector3(0, 0, z);
             track.waypoints.Add(waypoint.transform);
         }
-        race.Make("fol").tag = "fol";
+        var follow = race.Make("fol");
+        follow.tag = "fol";
+        follow.transform.position = new Vector3(0, 0, 10);
 
         GameObject Point(string name, float z, bool active)
         {

@@ -95,6 +95,8 @@ namespace UnityEngine
                 }
             RunInvokes();
             Phase("FixedUpdate");
+            foreach (var body in Live<Rigidbody>().Where(b => b.gameObject.activeInHierarchy))
+                body.Step();
             Phase("Update");
             Phase("LateUpdate");
             Render();

@@ -26,11 +26,16 @@ namespace UnityEngine
         public Vector3 angularVelocity { get; set; }
         public bool isKinematic { get; set; }
 
-        // An acceleration over one physics step, of 1/60 s (one step a frame).
-        public void AddForce(Vector3 force, ForceMode mode)
+        Vector3 pending;
+
+        // An acceleration over one physics step, of 1/60 s, taken into the velocity at the next step.
+        public void AddForce(Vector3 force, ForceMode mode) => pending += force * (1f / 60f);
+
+        internal void Step()
         {
             if (!isKinematic)
-                velocity += force * (1f / 60f);
+                velocity += pending;
+            pending = new Vector3();
         }
     }
 
