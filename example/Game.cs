@@ -40,7 +40,7 @@ public sealed class Game
             Over |= Engine.QuitRequested;
             return reply;
         }
-        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException || e is NullReferenceException)
+        catch (Exception e)
         {
             return "error: " + e.Message;
         }

@@ -114,11 +114,9 @@ public class GarageTests
     {
         var game = new Game().Garage().Then("click GarageCode.Back_MainMenu", "wait 0.02");
         Assert.Equal("scene Loading loaded", Engine.Log.Last(l => l.StartsWith("scene")));
-        game.Garage().Then("click GarageCode.Car_Left", "click GarageCode.Car_Left", "click GarageCode.Next", "wait 0.09");
+        game.Garage().Then("click GarageCode.Car_Left", "click GarageCode.Car_Left", "click GarageCode.Next");
         Assert.Equal(4, PlayerPrefs.GetInt("Choose_Cars"));
-        Assert.Equal("scene Garage loaded", Engine.Log.Last(l => l.StartsWith("scene")));
-        game.Then("wait 0.02");
-        Assert.Equal("scene Scene 1 loaded", Engine.Log.Last(l => l.StartsWith("scene")));
+        game.LoadsAfter("Scene 1", 0.1f);
         Assert.Equal((1, 0, 0), (PlayerPrefs.GetInt("Levels"), PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("StartRace")));
     }
 

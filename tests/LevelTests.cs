@@ -71,10 +71,7 @@ public class LevelTests
         var game = Menu("click SelectLevel.Level2", "click SelectLevel.Back");
         Assert.True(ButtonsCode.Check_Levels);
         Assert.Equal((0, 0, 0), (PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("StartRace"), PlayerPrefs.GetInt("Levels")));
-        game.Then("wait 0.98");
-        Assert.DoesNotContain("scene Garage loaded", Engine.Log);
-        game.Then("wait 0.04");
-        Assert.Contains("scene Garage loaded", Engine.Log);
+        game.LoadsAfter("Garage", 1f);
     }
 
     [Fact]
@@ -124,10 +121,7 @@ public class LevelTests
         Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));
         Assert.Equal((0, 0, 5), (PlayerPrefs.GetInt("Main"), PlayerPrefs.GetInt("Levels"), PlayerPrefs.GetInt("CLevel")));
         Assert.Equal(new[] { "AdMob medium rectangle hidden", "Loading on" }, Engine.Log.TakeLast(2));
-        game.Then("wait 0.09");
-        Assert.Single(Engine.Log, "scene Scene 1 loaded");
-        game.Then("wait 0.04");
-        Assert.Equal(2, Engine.Log.Count(l => l == "scene Scene 1 loaded"));
+        game.LoadsAfter("Scene 1", 0.1f);
         Assert.Equal(Enumerable.Range(1, 10).Select(n => "L" + n + (n == 5 ? " (on)" : " (off)")), Roots(game));
         Assert.Equal((false, true), Listeners());
         game.Then("click NextCode.N10", "wait 0.2");

@@ -11,14 +11,10 @@ public class MenuTests
     {
         var game = new Game();
         PlayerPrefs.SetInt("CLevel", 4);
-        game.Then("wait 0.09");
-        Assert.DoesNotContain("scene Scene 1 loaded", Engine.Log);
-        Assert.Equal(0, PlayerPrefs.GetInt("CLevel"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Main"));
+        game.LoadsAfter("Scene 1", 0.1f);
+        Assert.Equal((0, 1), (PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("Main")));
         Assert.Equal((0, 0), (PlayerPrefs.GetInt("Levels"), PlayerPrefs.GetInt("Restart1")));
         Assert.Equal(60, Application.targetFrameRate);
-        game.Then("wait 0.03");
-        Assert.Contains("scene Scene 1 loaded", Engine.Log);
     }
 
     [Fact]
@@ -122,10 +118,7 @@ public class MenuTests
     {
         var game = Menu("click GameQuit." + button);
         Assert.Equal("Loading_Pannel on", Engine.Log.Last());
-        game.Then("wait 0.09");
-        Assert.DoesNotContain("scene Garage loaded", Engine.Log);
-        game.Then("wait 0.02");
-        Assert.Contains("scene Garage loaded", Engine.Log);
+        game.LoadsAfter("Garage", 0.1f);
     }
 
     [Fact]

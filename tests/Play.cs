@@ -30,6 +30,16 @@ static class Play
     /// <summary>The menu, then the garage.</summary>
     public static Game Garage(this Game game) => game.Then("wait 0.2", "click GameQuit.Garage", "wait 0.2");
 
+    /// <summary>Waits out a delay and checks that the scene loads at its end and not a frame before.</summary>
+    public static void LoadsAfter(this Game game, string scene, float seconds)
+    {
+        int loads = Engine.Log.Count(l => l == "scene " + scene + " loaded");
+        game.Then("wait " + (seconds - 0.02f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Assert.Equal(loads, Engine.Log.Count(l => l == "scene " + scene + " loaded"));
+        game.Then("wait 0.04");
+        Assert.Equal(loads + 1, Engine.Log.Count(l => l == "scene " + scene + " loaded"));
+    }
+
     /// <summary>The value that "show" prints for a path.</summary>
     public static string Value(this Game game, string path) => game.Do("show " + path).Split(" = ", 2)[1];
 

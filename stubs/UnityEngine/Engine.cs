@@ -56,6 +56,7 @@ namespace UnityEngine
             Time.Reset();
             PlayerPrefs.DeleteAll();
             Application.Reset();
+            QualitySettings.vSyncCount = 1;
             AudioListener.pause = false;
             AudioListener.volume = 1f;
             Advertisements.Advertisement.Reset();

@@ -72,7 +72,6 @@ namespace UnityEngine
         {
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             targetFrameRate = -1;
-            QualitySettings.vSyncCount = 1;
         }
     }
 
