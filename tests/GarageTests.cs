@@ -166,14 +166,16 @@ public class GarageTests
     {
         var game = new Game().Garage().Then("click CreditVideoAdd.FiveStarButton", "wait 0.02");
         Assert.Equal(250, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal(("Timer (on)", "\"0:30\""), (game.Value("CreditVideoAdd.Timer"), game.Value("CreditVideoAdd.RTime")));
+        Assert.Equal("Timer (on)", game.Value("CreditVideoAdd.Timer"));
+        // The saved time keeps whole seconds, so the label may already be a second on.
+        Assert.Contains(game.Value("CreditVideoAdd.RTime"), new[] { "\"0:30\"", "\"0:29\"" });
         int mark = Play.Mark();
         game.Then("click CreditVideoAdd.FiveStarButton", "wait 0.02");
         Assert.Equal(250, PlayerPrefs.GetInt("Coins"));
         Assert.DoesNotContain(Play.Since(mark), l => l.StartsWith("Unity Ads"));
         Rewarded(TimeSpan.FromSeconds(12));
         game.Then("wait 0.02");
-        Assert.Equal("\"0:18\"", game.Value("CreditVideoAdd.RTime"));
+        Assert.Contains(game.Value("CreditVideoAdd.RTime"), new[] { "\"0:18\"", "\"0:17\"" });
         Rewarded(TimeSpan.FromSeconds(31));
         game.Then("wait 0.02");
         Assert.Equal(("\"Free\"", "spin (on)"), (game.Value("CreditVideoAdd.RTime"), game.Value("CreditVideoAdd.spin")));
