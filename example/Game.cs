@@ -122,13 +122,11 @@ public sealed class Game
     /// <summary>The first script of that name on an active object.</summary>
     static MonoBehaviour Find(string script)
     {
-        var type = ScriptType(script);
-        return (MonoBehaviour)Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null)
-            ?? throw new ArgumentException("no active " + script + " in the scene");
+        return (MonoBehaviour)UnityEngine.Object.FindObjectOfType(ScriptType(script)) ?? throw new ArgumentException("no active " + script + " in the scene");
     }
 
     static GameObject Tagged(string tag) =>
-        Engine.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy) ?? throw new ArgumentException("no active object tagged " + tag);
+        GameObject.FindGameObjectWithTag(tag) ?? throw new ArgumentException("no active object tagged " + tag);
 
     static T Field<T>(string spec)
     {

@@ -44,8 +44,7 @@ static class Play
     public static string Value(this Game game, string path) => game.Do("show " + path).Split(" = ", 2)[1];
 
     /// <summary>The first script of that type on an active object, as the example's actions find it.</summary>
-    public static T Active<T>() where T : Component =>
-        Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
+    public static T Active<T>() where T : Component => (T)Object.FindObjectOfType(typeof(T)) ?? throw new System.InvalidOperationException("no active " + typeof(T).Name);
 
     /// <summary>Whether the first object of that name in the scene is switched on.</summary>
     public static bool On(string name) => Engine.Objects.First(o => o.name == name).activeSelf;
