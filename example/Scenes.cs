@@ -21,6 +21,7 @@ static class Scenes
         ["vehicle"] = "Prado",
         ["Gas"] = "Race",
         ["Nos"] = "NOS",
+        ["RCC_MainCamera"] = "RccCamera",
     };
 
     // Objects of "Scene 1" that the races use too.
@@ -98,12 +99,21 @@ static class Scenes
                 new Color(1, 0.5f, 0), new Color(0.5f, 0, 0.5f), new Color(0, 1, 1), new Color(0.5f, 0.5f, 0.5f), new Color(1, 0.4f, 0.7f), new Color(0.6f, 0.3f, 0.1f),
             };
         });
-        scene.Show(Enumerable.Range(1, 5).SelectMany(car => Enumerable.Range(0, 10).Select(k => "Car" + car + "_PaintLocks[" + k + "]")).Concat(new[] { "Text_", "Button", "Counter", "UnlockCars" }));
-        // The ad offers are the counters' own objects, shown by the garage for car 2 and car 5.
-        scene.Script<RewardedAdsCounter>(scene.Get("RewardedAds"), s => s.unityID = "placeholder-unity-game");
-        scene.Script<RewardedAdsCounter12>(scene.Get("RewardedAds12"), s => s.unityID = "placeholder-unity-game");
+        scene.Show(Enumerable.Range(1, 5).SelectMany(car => Enumerable.Range(0, 10).Select(k => "Car" + car + "_PaintLocks[" + k + "]")).Concat(new[] { "UnlockCars", "Cars[0]", "Cars_Specification[0]", "PaintPannels[0]" }));
+        // The ad offers are the counters' own objects, shown by the garage for car 2 and car 5; each
+        // holds its own parts, and both hide the garage's buy button once their car is unlocked.
+        scene.Script<RewardedAdsCounter>(scene.Get("RewardedAds"), s =>
+            ((s.Text_, s.Button, s.Counter, s.FreeCash, s.Show_Watch_Ads), s.BuyCar2, s.unityID) = (OfferParts(scene, s.gameObject), scene.Get("BuyButton"), "placeholder-unity-game"));
+        scene.Script<RewardedAdsCounter12>(scene.Get("RewardedAds12"), s =>
+            ((s.Text_, s.Button, s.Counter, s.FreeCash, s.Show_Watch_Ads), s.BuyCar2, s.unityID) = (OfferParts(scene, s.gameObject), scene.Get("BuyButton"), "placeholder-unity-game"));
         scene.Script<CreditVideoAdd>(null, s => s.unityID = "placeholder-unity-game");
         scene.Script<ClickSound>();
+    }
+
+    static (GameObject, GameObject, GameObject, GameObject, Text) OfferParts(Scope scene, GameObject offer)
+    {
+        GameObject Part(string name) => scene.Make(name, true, offer.transform);
+        return (Part("Text_"), Part("Button"), Part("Counter"), Part("FreeCash"), Part("Show_Watch_Ads").AddComponent<Text>());
     }
 
     static void Scene1()
@@ -124,7 +134,7 @@ static class Scenes
         });
         foreach (var type in Menu.Skip(2))
             scene.Script(type, null, null);
-        scene.Show(Enumerable.Range(2, 9).Select(n => "Lock" + n).Concat(new[] { "GameAds", "RemoveAdsGlow", "RemoveAds", "ShopButton", "Unlock_AllLevels", "Unlock_AllLevelsGlow" }));
+        scene.Show(Enumerable.Range(2, 9).Select(n => "Lock" + n).Concat(new[] { "GameAds", "RemoveAdsGlow", "RemoveAds", "ShopButton", "Unlock_AllLevels", "Unlock_AllLevelsGlow", "Sound_ON_ICON", "StartRaceDummy" }));
         for (int n = 1; n <= 10; n++)
             Race(n, roots[n - 1], scene);
     }
@@ -217,10 +227,17 @@ static class Scenes
         var mainCamera = race.Make("MotionBlur");
         mainCamera.tag = "MainCamera";
         race.Script<MotionBlur>(mainCamera);
-        race.Script<PradoPosition>(null, s => s.Object = player.transform);
+        race.Script<PradoPosition>(null, s => (s.Object, s.Position_Z) = (player.transform, 2));
         race.Script<RccMainCameraPosition>(null, s => (s.Object, s.Position_Y, s.Position_Z) = (race.Get("RCC_MainCamera").transform, 3, -8));
         race.Script<LoosePoint>(null, s => (s.Position_X, s.Rotation_Y) = (5, 180));
         race.Script<Hit>(null, s => s.Rotation_Y = 90);
+        race.Script<HR_BarrierCollisionProtector>(null, s => s.collisionSide = (HR_BarrierCollisionProtector.CollisionSide)((level - 1) % 3));
+        race.Get("Wheel").transform.parent = player.transform;
+        // The race's controls sit in ControlPannel, which the win and lose screens hide.
+        var controls = race.Get("ControlPannel");
+        controls.SetActive(true);
+        race.Get("Control").transform.parent = controls.transform;
+        race.Get("ControlButtons").transform.parent = controls.transform;
         race.Show(new[] { "Nitro1", "L", "R", "Track1", "Track_Env" });
         foreach (var type in typeof(GameStart).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour)) && !t.Name.StartsWith("RCC_")).Except(NotInRaces).Except(race.Placed).OrderBy(t => t.Name).ToList())
             race.Script(type, null, null);

@@ -154,24 +154,18 @@ public class DrivingTests
         Assert.Equal(new[] { "GasAnim plays animation GasAnim2", "GasAnim plays animation GasAnim" }, Engine.Log.TakeLast(2));
     }
 
+    // Levels 1, 2 and 3 hold a left, a right and a centre barrier.
     [Theory]
-    [InlineData(HR_BarrierCollisionProtector.CollisionSide.Right, 0f, -100f)]
-    [InlineData(HR_BarrierCollisionProtector.CollisionSide.Left, 0f, 100f)]
-    [InlineData(HR_BarrierCollisionProtector.CollisionSide.Center, 2f, 150f)]
-    [InlineData(HR_BarrierCollisionProtector.CollisionSide.Center, -2f, -150f)]
-    public void BarriersPushThePlayerBackAndStopItsSideways(HR_BarrierCollisionProtector.CollisionSide side, float x, float push)
+    [InlineData(1, 3f, 100f)]
+    [InlineData(2, 3f, -100f)]
+    [InlineData(3, 3f, 150f)]
+    [InlineData(3, -3f, -150f)]
+    public void BarriersPushThePlayerBackAndStopItsSideways(int level, float x, float push)
     {
-        var game = Play.Race("wait 5.6", "move Player " + x + " 0 0");
-        Play.Active<HR_BarrierCollisionProtector>().collisionSide = side;
+        var game = Play.Level(level, "wait 7", "click Nitro.Key", "wait 0.02", "move Player " + x + " 0 0", "stay HR_BarrierCollisionProtector Enemy", "stay HR_BarrierCollisionProtector Player", "wait 0.02");
         var body = Play.Active<Nitro>().vehicle.GetComponent<Rigidbody>();
-        body.velocity = new Vector3(7, 1, 2);
-        body.angularVelocity = new Vector3(3, 4, 5);
-        game.Then("stay HR_BarrierCollisionProtector Enemy", "wait 0.02");
-        Assert.Equal(7f, body.velocity.x);
-        game.Then("stay HR_BarrierCollisionProtector Player");
-        Assert.Equal((0f, 1f, 2f), (body.velocity.x, body.velocity.y, body.velocity.z));
-        Assert.Equal((3f, 0f, 0f), (body.angularVelocity.x, body.angularVelocity.y, body.angularVelocity.z));
-        game.Then("wait 0.02");
+        Assert.Equal(new Vector3(push / 60, 0, 1000f / 60).ToString(), body.velocity.ToString());
+        game.Then("stay HR_BarrierCollisionProtector Player", "wait 0.02");
         Assert.Equal(push / 60, body.velocity.x, 4);
     }
 
@@ -231,12 +225,8 @@ public class DrivingTests
         Assert.Equal("(5, 0, 0)", Play.Active<LoosePoint>().Object.localPosition.ToString());
         Assert.Equal(180f, Play.Active<LoosePoint>().Object.localEulerAngles.y, 3);
         Assert.Equal("(0, 3, -8)", Play.Active<RccMainCameraPosition>().Object.localPosition.ToString());
-        Assert.Same(Play.Active<CheckCar>().Prado.transform, Play.Active<PradoPosition>().Object);
-
-        var tyre = Play.Active<TyresRotation>();
-        tyre.Wheel.transform.rotation = Quaternion.Euler(30, 0, 0);
-        game.Then("wait 0.02");
-        Assert.Equal(30f, tyre.transform.localEulerAngles.x, 3);
+        var car = Play.Active<CheckCar>().Prado.transform;
+        Assert.Equal("(0, 0, 2)", car.position.ToString());
 
         var runner = Play.Active<Runner>();
         game.Then("wait 1");
@@ -245,12 +235,15 @@ public class DrivingTests
         game.Then("wait 1");
         Assert.Equal(60 * runner.speed, runner.transform.position.z - z, 3);
 
-        game.Then("enter Hit Enemy", "enter Hit Player");
+        game.Then("enter Hit Enemy");
+        Assert.Equal(0f, car.localEulerAngles.y, 3);
+        game.Then("enter Hit Player", "wait 0.02");
         Assert.Equal("log: Car", Engine.Log.Last());
-        Assert.Equal(90f, Play.Active<Hit>().Car.localEulerAngles.y, 3);
+        Assert.Equal(90f, car.localEulerAngles.y, 3);
+        Assert.Equal(car.rotation, Play.Active<TyresRotation>().transform.rotation);
 
         var enter = Play.Active<PlayerEnter>();
-        game.Then("enter PlayerEnter Player");
+        game.Then("exit PlayerEnter Player", "enter PlayerEnter Player");
         Assert.Equal(1000f, enter.Cam_Far.GetComponent<Camera>().farClipPlane);
         game.Then("exit PlayerEnter Player");
         Assert.Equal(250f, enter.Cam_Far.GetComponent<Camera>().farClipPlane);

@@ -23,6 +23,7 @@ public class GarageTests
     public void BrowsingRoundBothWaysShowsEachCarWithItsPriceAndOffers()
     {
         var game = new Game().Garage();
+        AssertShows(game, 0);
         foreach (var car in new[] { 1, 2, 3, 4, 0 })
             AssertShows(game.Then("click GarageCode.Car_Right"), car);
         foreach (var car in new[] { 4, 3, 2, 1, 0 })
@@ -127,16 +128,23 @@ public class GarageTests
         Assert.Equal(0, PlayerPrefs.GetInt("DisplayAds"));
         game.Then("offline", "click RewardedAdsCounter.ShowAd", "online");
         Assert.Equal("InternetAvaliability (on)", game.Value("GarageCode.InternetAvaliability"));
-        for (int view = 1; view <= 4; view++)
+        game.Then("click RewardedAdsCounter.ShowAd", "wait 0.05", "click GarageCode.Buy", "wait 0.05");
+        Assert.Equal(("FreeCash (on)", "\"1/5\""), (game.Value("GarageCode.FreeCash"), game.Value("RewardedAdsCounter.Show_Watch_Ads")));
+        for (int view = 2; view <= 4; view++)
         {
             game.Then("click RewardedAdsCounter.ShowAd", "wait 0.02");
             Assert.Equal("\"" + view + "/5\"", game.Value("RewardedAdsCounter.Show_Watch_Ads"));
         }
+        int mark = Play.Mark();
         game.Then("click RewardedAdsCounter.ShowAd", "wait 0.2");
         Assert.Equal(1, PlayerPrefs.GetInt("UnLock_Car2"));
-        Assert.Equal("RewardedAds (off)", game.Value("GarageCode.RewardedAds"));
-        Assert.False(Play.On("Button") || Play.On("UnlockAllCars") || Play.On("RewardedAds"));
-        game.Then("click GarageCode.Car_Right", "click GarageCode.Car_Left");
+        Assert.Equal(("RewardedAds (off)", "BuyButton (off)", "UnlockAllCars (off)"), (game.Value("GarageCode.RewardedAds"), game.Value("GarageCode.BuyButton"), game.Value("GarageCode.UnlockAllCars")));
+        Assert.Subset(Play.Since(mark).ToHashSet(), new[] { "Text_ off", "Button off", "Counter off" }.ToHashSet());
+        game.Then("click GarageCode.Car_Left", "click GarageCode.Car_Left");
+        Assert.Equal("RewardedAds12 (on)", game.Value("GarageCode.RewardedAds12"));
+        Assert.Equal(("Button (on)", "Text_ (on)", "Counter (on)"), (game.Value("RewardedAdsCounter12.Button"), game.Value("RewardedAdsCounter12.Text_"), game.Value("RewardedAdsCounter12.Counter")));
+        Assert.NotEqual("\"4/5\"", game.Value("RewardedAdsCounter12.Show_Watch_Ads"));
+        game.Then("click GarageCode.Car_Right", "click GarageCode.Car_Right");
         Assert.Equal(("BuyButton (off)", "RewardedAds (off)"), (game.Value("GarageCode.BuyButton"), game.Value("GarageCode.RewardedAds")));
         Assert.Equal("Cars[1] (on)", game.Value("GarageCode.Cars.1"));
     }
@@ -152,9 +160,11 @@ public class GarageTests
         }
         game.Then("ad skip", "click RewardedAdsCounter12.ShowAd", "wait 0.02");
         Assert.Equal((11, 0), (PlayerPrefs.GetInt("DisplayAds12"), PlayerPrefs.GetInt("UnLock_Car5")));
+        int mark = Play.Mark();
         game.Then("click RewardedAdsCounter12.ShowAd", "wait 0.2");
         Assert.Equal(1, PlayerPrefs.GetInt("UnLock_Car5"));
-        Assert.False(Play.On("RewardedAds12") || Play.On("Counter"));
+        Assert.Equal(("RewardedAds12 (off)", "BuyButton (off)"), (game.Value("GarageCode.RewardedAds12"), game.Value("GarageCode.BuyButton")));
+        Assert.Subset(Play.Since(mark).ToHashSet(), new[] { "Text_ off", "Button off", "Counter off" }.ToHashSet());
         game.Then("click GarageCode.Car_Left", "click GarageCode.Car_Right");
         Assert.Equal(("BuyButton (off)", "RewardedAds12 (off)"), (game.Value("GarageCode.BuyButton"), game.Value("GarageCode.RewardedAds12")));
     }

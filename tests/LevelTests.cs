@@ -20,7 +20,7 @@ public class LevelTests
         var game = Menu();
         int mark = Play.Mark();
         game.Then("click SelectLevel.Level3");
-        Assert.Equal(new[] { "play clip Click", "error: Invoke: SelectLevel.Le3 is not a method, so it is not called", "Glow[0] off", "Glow[2] on", "StartRaceButton on" }, Play.Since(mark));
+        Assert.Equal(new[] { "StartRaceDummy off", "play clip Click", "error: Invoke: SelectLevel.Le3 is not a method, so it is not called", "Glow[0] off", "Glow[2] on", "StartRaceButton on" }, Play.Since(mark));
         Assert.Equal((3, 0), (PlayerPrefs.GetInt("StartRace"), PlayerPrefs.GetInt("Restart1")));
         game.Then("wait 0.09");
         Assert.Equal("Glow[2] (on)", game.Value("SelectLevel.Glow.2"));

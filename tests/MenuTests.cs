@@ -53,9 +53,11 @@ public class MenuTests
     [Fact]
     public void SoundToggleSwapsIconsSavesAndPausesAudio()
     {
-        var game = Menu("click GameQuit.Sound_ON_OFF");
+        var game = Menu();
+        Assert.Equal("Sound_ON_ICON (on)", game.Value("GameQuit.Sound_ON_ICON"));
+        game.Then("click GameQuit.Sound_ON_OFF");
         Assert.Equal((1, true), (PlayerPrefs.GetInt("Sound"), AudioListener.pause));
-        Assert.Equal("Sound_OFF_ICON (on)", game.Value("GameQuit.Sound_OFF_ICON"));
+        Assert.Equal(("Sound_ON_ICON (off)", "Sound_OFF_ICON (on)"), (game.Value("GameQuit.Sound_ON_ICON"), game.Value("GameQuit.Sound_OFF_ICON")));
         game.Then("click GameQuit.Sound_ON_OFF");
         Assert.Equal((0, false), (PlayerPrefs.GetInt("Sound"), AudioListener.pause));
         Assert.Equal("Sound_ON_ICON (on)", game.Value("GameQuit.Sound_ON_ICON"));

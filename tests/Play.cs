@@ -27,6 +27,10 @@ static class Play
     /// <summary>Level 2, reached from the menu by NextCode, on the frame its scripts start.</summary>
     public static Game Race(params string[] actions) => Start("wait 0.2", "click NextCode.N1", "wait 0.1", "wait 0.034").Then(actions);
 
+    /// <summary>A level picked and started from the level select, once its root is shown.</summary>
+    public static Game Level(int level, params string[] actions) =>
+        Start("wait 2.2", "click SelectLevel.Level" + level, "click SelectLevel.StartRace", "wait 1.6").Then(actions);
+
     /// <summary>The menu, then the garage.</summary>
     public static Game Garage(this Game game) => game.Then("wait 0.2", "click GameQuit.Garage", "wait 0.2");
 

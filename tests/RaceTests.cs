@@ -106,15 +106,18 @@ public class RaceTests
     [InlineData(false)]
     public void PlayerAtTheFinishWinsTheScoreOnce(bool online)
     {
-        var game = Play.Race("wait 0.2", "enter StartPoint Player", "wait 1.1", online ? "online" : "offline", "enter FinishPoint Enemy");
+        var game = Play.Level(2, "wait 6", "enter StartPoint Player", "wait 1.1", online ? "online" : "offline", "enter FinishPoint Enemy");
         Assert.Equal((0, 1), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("deathCount")));
-        game.Then("enter FinishPoint Player", "wait 0.02");
         var finish = Play.Active<FinishPoint>();
+        Assert.Equal((true, false), (finish.AudioListener1.GetComponent<AudioListener>().enabled, finish.AudioListener2.GetComponent<AudioListener>().enabled));
+        Assert.Equal(("True", "True"), (game.Value("StartPannel.ControlButtons.activeInHierarchy"), game.Value("GameStart.Control.activeInHierarchy")));
+        game.Then("enter FinishPoint Player", "wait 0.02");
         Assert.Equal(1000, PlayerPrefs.GetInt("Coins"));
         Assert.False(finish.GetComponent<BoxCollider>().enabled);
         Assert.True(finish.Finish_Particle.activeSelf && finish.End_Camera.activeSelf && finish.YouWin.activeSelf);
-        Assert.True(finish.AudioListener2.GetComponent<AudioListener>().enabled);
-        Assert.False(finish.AudioListener1.GetComponent<AudioListener>().enabled);
+        Assert.Equal((false, true), (finish.AudioListener1.GetComponent<AudioListener>().enabled, finish.AudioListener2.GetComponent<AudioListener>().enabled));
+        Assert.Equal("RccCamera (off)", game.Value("GameStart.RccCamera"));
+        Assert.Equal(("False", "False"), (game.Value("StartPannel.ControlButtons.activeInHierarchy"), game.Value("GameStart.Control.activeInHierarchy")));
         Assert.Equal("the trigger of FinishPoint is off", game.Do("enter FinishPoint Player"));
         game.Then("wait 3.98");
         Assert.False(finish.LevelComplete.activeSelf);
@@ -132,13 +135,15 @@ public class RaceTests
     [Fact]
     public void PlayerAtTheLosePointLosesAndTimeStops()
     {
-        var game = Play.Race("wait 0.2", "enter EnemyFinish Enemy", "enter LosePoint Player");
+        var game = Play.Level(2, "wait 6", "enter EnemyFinish Enemy", "enter LosePoint Player");
         var lose = Play.Active<LosePoint>();
+        Assert.Equal(("True", "True"), (game.Value("StartPannel.ControlButtons.activeInHierarchy"), game.Value("GameStart.Control.activeInHierarchy")));
         game.Then("wait 0.48");
         Assert.False(lose.YouLose.activeSelf);
         game.Then("wait 0.04");
         Assert.True(lose.YouLose.activeSelf);
-        Assert.False(lose.MapCamera.activeSelf || lose.ControlPannel.activeSelf);
+        Assert.False(lose.MapCamera.activeSelf);
+        Assert.Equal(("False", "False"), (game.Value("StartPannel.ControlButtons.activeInHierarchy"), game.Value("GameStart.Control.activeInHierarchy")));
         game.Then("wait 3");
         Assert.True(lose.GameOver.activeSelf && AudioListener.pause);
         Assert.False(lose.YouLose.activeSelf || lose.Prado.activeSelf || lose.Track1.activeSelf || lose.Track_Env.activeSelf);
