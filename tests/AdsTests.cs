@@ -50,7 +50,7 @@ public class AdsTests
         Assert.Equal(new[] { "AdMob interstitial shown" }, After(game, "click GambitAdsManager.AdmobUnity"));
         GambitAdsManager.Instance.interstitial = new InterstitialAd("not loaded yet");
         Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.AdmobUnity"));
-        Assert.Empty(After(game, "offline", "click GambitAdsManager.AdmobUnity"));
+        Assert.Empty(After(game, "offline", "click GambitAdsManager.AdmobUnity", "click GambitAdsManager.UnityAdmob"));
     }
 
     [Fact]

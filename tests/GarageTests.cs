@@ -195,11 +195,14 @@ public class GarageTests
     }
 
     [Fact]
-    public void FreeCoinsStayFreeAMinuteAfterTheReward()
+    public void FreeCoinsFailOfflineAndStayFreeAMinuteAfterTheReward()
     {
-        var game = new Game().Garage();
+        var game = new Game().Garage().Then("offline", "click CreditVideoAdd.FiveStarButton", "wait 0.1");
+        Assert.Equal("log: Ad failed", Engine.Log.Last());
+        Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Unity Ads rewardedVideo"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
         Rewarded(TimeSpan.FromSeconds(75));
-        game.Then("wait 0.02");
+        game.Then("online", "wait 0.02");
         Assert.Equal("\"Free\"", game.Value("CreditVideoAdd.RTime"));
         game.Then("click CreditVideoAdd.FiveStarButton");
         Assert.Equal(250, PlayerPrefs.GetInt("Coins"));

@@ -187,17 +187,19 @@ public class RaceTests
         Assert.Equal("the trigger of LapCompleted is off", game.Do("enter LapCompleted Player"));
     }
 
-    [Fact]
-    public void FallingPlayerEndsTheGameTwoSecondsLaterWithOneAd()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void FallingPlayerEndsTheGameTwoSecondsLaterWithOneAdOnline(bool online)
     {
-        var game = Play.Race("wait 0.2", "enter GameOverPlayerFall Player", "wait 1", "enter GameOverPlayerFall Player", "wait 0.98");
+        var game = Play.Race("wait 0.2", online ? "online" : "offline", "enter GameOverPlayerFall Player", "wait 1", "enter GameOverPlayerFall Player", "wait 0.98");
         var fall = Play.Active<GameOverPlayerFall>();
         Assert.False(fall.GameOver.activeSelf);
         game.Then("wait 0.04");
         Assert.True(fall.GameOver.activeSelf && AudioListener.pause);
         Assert.False(fall.Player_Car.activeSelf || fall.Enemy_Car.activeSelf);
         game.Then("wait 1.1");
-        Assert.Equal(1, Count("Unity Ads video shown"));
+        Assert.Equal(online ? 1 : 0, Count("Unity Ads video shown"));
     }
 
     [Fact]

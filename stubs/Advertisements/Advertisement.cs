@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads service (UnityEngine.Advertisements). No ad is fetched or played: a view
-// is logged, and a rewarded view ends as the host says the viewer ended it.
+// needs Initialize and the phone's network, is logged, and a rewarded view ends as the host says the
+// viewer ended it.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -31,15 +32,25 @@ namespace UnityEngine.Advertisements
             Engine.Write("Unity Ads initialised" + (testMode ? " in test mode" : ""));
         }
 
-        public static bool IsReady() => initialized;
+        /// <summary>A video can be fetched: initialised, and the phone is online.</summary>
+        public static bool IsReady() => initialized && Application.internetReachability != NetworkReachability.NotReachable;
 
-        public static void Show() => Engine.Write("Unity Ads video shown");
+        public static void Show()
+        {
+            if (IsReady())
+                Engine.Write("Unity Ads video shown");
+        }
 
+        /// <summary>Nothing plays when no video is ready: the view fails, and the host's result waits for the next one.</summary>
         public static void Show(string zoneId, ShowOptions options)
         {
-            var result = initialized ? NextResult : ShowResult.Failed;
-            NextResult = ShowResult.Finished;
-            Engine.Write("Unity Ads " + zoneId + " shown: " + result);
+            var result = ShowResult.Failed;
+            if (IsReady())
+            {
+                result = NextResult;
+                NextResult = ShowResult.Finished;
+                Engine.Write("Unity Ads " + zoneId + " shown: " + result);
+            }
             options.resultCallback?.Invoke(result);
         }
 
