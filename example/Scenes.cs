@@ -134,7 +134,7 @@ static class Scenes
         });
         foreach (var type in Menu.Skip(2))
             scene.Script(type, null, null);
-        scene.Show(Enumerable.Range(2, 9).Select(n => "Lock" + n).Concat(new[] { "GameAds", "RemoveAdsGlow", "RemoveAds", "ShopButton", "Unlock_AllLevels", "Unlock_AllLevelsGlow", "Sound_ON_ICON", "StartRaceDummy" }));
+        scene.Show(Enumerable.Range(2, 9).Select(n => "Lock" + n).Concat(new[] { "GameAds", "RemoveAdsGlow", "RemoveAds", "ShopButton", "Unlock_AllLevels", "Unlock_AllLevelsGlow", "Sound_ON_ICON", "StartRaceDummy", "Pannel" }));
         for (int n = 1; n <= 10; n++)
             Race(n, roots[n - 1], scene);
     }

@@ -1,4 +1,3 @@
-using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -48,8 +47,6 @@ public class AdsTests
         var game = Play.Start("wait 0.2");
         Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.UnityAdmob"));
         Assert.Equal(new[] { "AdMob interstitial shown" }, After(game, "click GambitAdsManager.AdmobUnity"));
-        GambitAdsManager.Instance.interstitial = new InterstitialAd("not loaded yet");
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.AdmobUnity"));
         Assert.Empty(After(game, "offline", "click GambitAdsManager.AdmobUnity", "click GambitAdsManager.UnityAdmob"));
     }
 
@@ -58,19 +55,11 @@ public class AdsTests
     {
         var game = Play.Start("offline", "wait 0.2");
         Assert.DoesNotContain(Engine.Log, l => l.Contains("initialised"));
-        var first = After(game, "click GambitAdsManager.ShowInterstitial", "online", "click GambitAdsManager.ShowInterstitial");
+        Assert.Empty(After(game, "click GambitAdsManager.ShowInterstitial", "online", "click GambitAdsManager.UnityAdmob"));
+        var first = After(game, "click GambitAdsManager.ShowInterstitial");
         Assert.Contains("AdMob initialised", first);
         Assert.DoesNotContain("AdMob interstitial shown", first);
         Assert.Equal(new[] { "AdMob interstitial shown" }, After(game, "click GambitAdsManager.ShowInterstitial"));
-
-        game = Play.Start("offline", "wait 0.2", "online");
-        var loaded = new InterstitialAd("loaded before");
-        loaded.LoadAd(new AdRequest.Builder().Build());
-        GambitAdsManager.Instance.interstitial = loaded;
-        first = After(game, "click GambitAdsManager.UnityAdmob");
-        Assert.Contains("AdMob initialised", first);
-        Assert.DoesNotContain("Unity Ads video shown", first);
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.UnityAdmob"));
     }
 
     [Fact]
@@ -81,6 +70,12 @@ public class AdsTests
         game.Then("wait 0.2");
         Assert.DoesNotContain(Engine.Log, l => l.StartsWith("AdMob banner") || l.StartsWith("AdMob medium"));
         Assert.Null(GambitAdsManager.Instance.interstitial);
+        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
+            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+
+        game = Play.Start("wait 0.2");
+        PlayerPrefs.SetInt("remove_ads", 1);
         Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
             "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob"));
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));

@@ -34,13 +34,13 @@ public class GarageTests
     public void CoinsWonInRacesBuyCar2AndItsBuyButtonStaysHidden()
     {
         var game = Play.Start("wait 0.2");
-        for (int race = 0; race < 5; race++)
+        for (int race = 0; race < 6; race++)
             game.WinLevel2();
-        Assert.Equal(5000, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(6000, PlayerPrefs.GetInt("Coins"));
         game.Garage().Then("click GarageCode.Car_Right", "click GarageCode.Buy");
         Assert.Equal("PurchasedCarPannel (on)", game.Value("GarageCode.PurchasedCarPannel"));
         game.Then("click GarageCode.CarPurchased");
-        Assert.Equal((0, 1), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("Car2_Check")));
+        Assert.Equal((1000, 1), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("Car2_Check")));
         Assert.Equal("PurchasedCarPannel (off)", game.Value("GarageCode.PurchasedCarPannel"));
         game.Then("click GarageCode.Car_Right", "click GarageCode.Car_Left");
         Assert.Equal("BuyButton (off)", game.Value("GarageCode.BuyButton"));
@@ -66,9 +66,11 @@ public class GarageTests
         var game = new Game().Garage();
         PlayerPrefs.SetInt("Coins", 900);
         game.Then("click GarageCode.Paint");
-        Assert.Equal("Paint_Pannel (on)", game.Value("GarageCode.Paint_Pannel"));
+        Assert.Equal(("Paint_Pannel (on)", "PaintPannels[0] (on)"), (game.Value("GarageCode.Paint_Pannel"), game.Value("GarageCode.PaintPannels.0")));
         game.Then("click GarageCode.Paint", "click GarageCode.Rims_Click");
         Assert.Equal(("Paint_Pannel (off)", "Rims_Pannel (on)", "Paint_Pannel1 (off)"), (game.Value("GarageCode.Paint_Pannel"), game.Value("GarageCode.Rims_Pannel"), game.Value("GarageCode.Paint_Pannel1")));
+        game.Then("click GarageCode.Car_Right", "click GarageCode.Car_Right", "click GarageCode.Paint");
+        Assert.Equal(("Paint_Pannel (on)", "PaintPannels[2] (on)"), (game.Value("GarageCode.Paint_Pannel"), game.Value("GarageCode.PaintPannels.2")));
         game.Then("click GarageCode.Paint_Click", "click GarageCode.Car3_Lock7");
         Assert.Equal(("Rims_Pannel (off)", "Paint_Glow (on)"), (game.Value("GarageCode.Rims_Pannel"), game.Value("GarageCode.Paint_Glow")));
         Assert.Equal(("\"800\"", "BuyColorPannel (on)"), (game.Value("GarageCode.Cash_Prices"), game.Value("GarageCode.BuyColorPannel")));
@@ -81,10 +83,12 @@ public class GarageTests
         Assert.Equal(("FreeCash (on)", 100, 0), (game.Value("GarageCode.FreeCash"), PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("U_Car3_L8")));
         game.Then("click GarageCode.FreeCash_Close");
         Assert.Equal("BuyColorPannel (off)", game.Value("GarageCode.BuyColorPannel"));
-        game.Then("click GarageCode.Car1_Lock3", "click GarageCode.Buy_ColorPannel_No");
+        game.Then("click GarageCode.Car3_Lock9");
+        Assert.Equal("BuyColorPannel (on)", game.Value("GarageCode.BuyColorPannel"));
+        game.Then("click GarageCode.Buy_ColorPannel_No");
         Assert.Equal("BuyColorPannel (off)", game.Value("GarageCode.BuyColorPannel"));
 
-        game.Then("click GarageCode.Car2_Color11", "click GarageCode.Car_Right", "click GarageCode.Changecolor 4");
+        game.Then("click GarageCode.Car_Left", "click GarageCode.Paint", "click GarageCode.Car2_Color11", "click GarageCode.Changecolor 4");
         Assert.Equal(11, PlayerPrefs.GetInt("Car2_L1"));
         Assert.Equal("RGBA(0, 0, 0, 1)", game.Value("GarageCode.carBody.1.color"));
         Assert.Equal("RGBA(1, 1, 1, 1)", game.Value("GarageCode.carBody.0.color"));

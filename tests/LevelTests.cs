@@ -18,6 +18,7 @@ public class LevelTests
     public void PickingALevelSavesItAndFlashesItsGlow()
     {
         var game = Menu();
+        PlayerPrefs.SetInt("Restart1", 1);
         int mark = Play.Mark();
         game.Then("click SelectLevel.Level3");
         Assert.Equal(new[] { "StartRaceDummy off", "play clip Click", "error: Invoke: SelectLevel.Le3 is not a method, so it is not called", "Glow[0] off", "Glow[2] on", "StartRaceButton on" }, Play.Since(mark));
@@ -39,7 +40,9 @@ public class LevelTests
     [Fact]
     public void StartRaceShowsOnlyThePickedLevel()
     {
-        var game = Menu("wait 2", "click SelectLevel.Level4", "click SelectLevel.StartRace");
+        var game = Menu("wait 2", "click SelectLevel.Level4");
+        Assert.Equal("Pannel (on)", game.Value("SelectLevel.Pannel"));
+        game.Then("click SelectLevel.StartRace");
         Assert.Equal("LoadingPannel on", Engine.Log.Last());
         game.Then("wait 0.49");
         Assert.DoesNotContain("AdMob interstitial shown", Engine.Log);
@@ -68,7 +71,9 @@ public class LevelTests
     [Fact]
     public void BackClearsTheLevelAndOpensTheGarageASecondLater()
     {
-        var game = Menu("click SelectLevel.Level2", "click SelectLevel.Back");
+        var game = new Game().Garage().Then("click GarageCode.Next", "wait 2.2", "click SelectLevel.Level2", "click SelectLevel.StartRace", "wait 1.6");
+        Assert.Equal((2, 2, 1), (PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("StartRace"), PlayerPrefs.GetInt("Levels")));
+        game.Then("click SelectLevel.Back");
         Assert.True(ButtonsCode.Check_Levels);
         Assert.Equal((0, 0, 0), (PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("StartRace"), PlayerPrefs.GetInt("Levels")));
         game.LoadsAfter("Garage", 1f);
@@ -115,7 +120,8 @@ public class LevelTests
     [Fact]
     public void NextButtonsReloadAndRestartCodeShowsTheNextLevel()
     {
-        var game = Menu("click GameQuit.Sound_ON_OFF");
+        var game = new Game().Garage().Then("click GarageCode.Next", "wait 0.2", "click GameQuit.Sound_ON_OFF");
+        Assert.Equal((1, 1), (PlayerPrefs.GetInt("Main"), PlayerPrefs.GetInt("Levels")));
         Time.timeScale = 0;
         game.Then("click NextCode.N4");
         Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));

@@ -68,7 +68,8 @@ public class MenuTests
     public void LinksOpenOnlineAndShowTheNoticeOffline()
     {
         var game = Menu("click GameQuit.RateUS", "click GameQuit.MoreGames", "click GameQuit.Privacy");
-        Assert.Equal(3, Engine.Log.Count(l => l.StartsWith("open URL https://")));
+        var links = new[] { "https://play.google.com/store/apps/details?id=com.example.suvdrive", "https://play.google.com/store/apps/dev?id=0000000000000000000", "https://studio.example/privacy-policy/" };
+        Assert.Equal(links.Select(link => "open URL " + link), Engine.Log.Where(l => l.StartsWith("open URL")));
         game.Then("offline", "click GameQuit.RateUS");
         Assert.Equal("InternetAvaliability (on)", game.Value("GameQuit.InternetAvaliability"));
         game.Then("click GameQuit.CloseInternet", "click GameQuit.MoreGames");
@@ -105,11 +106,13 @@ public class MenuTests
         var game = Menu("click GameQuit.Exit");
         Assert.Equal("ExitPannel (on)", game.Value("GameQuit.ExitPannel"));
         Assert.Equal("AdMob medium rectangle shown", Engine.Log[^2]);
+        int mark = Play.Mark();
         game.Then("click GameQuit.NO");
-        Assert.Equal("ExitPannel (off)", game.Value("GameQuit.ExitPannel"));
+        Assert.Equal(new[] { "AdMob medium rectangle hidden", "ExitPannel off" }, Play.Since(mark));
         Assert.False(game.Over);
+        mark = Play.Mark();
         game.Then("click GameQuit.Exit", "click GameQuit.Yes");
-        Assert.Equal("application quit", Engine.Log.Last());
+        Assert.Equal(new[] { "AdMob medium rectangle shown", "ExitPannel on", "AdMob medium rectangle hidden", "application quit" }, Play.Since(mark));
         Assert.True(game.Over);
     }
 
@@ -144,6 +147,7 @@ public class MenuTests
         Assert.Equal("open URL https://play.google.com/store/apps/details?id=com.example.partnergame", Engine.Log.Last());
         game.Then("offline", "click Ads.Play_Button");
         Assert.Equal("InternetAvaliability (on)", game.Value("Ads.InternetAvaliability"));
+        Assert.Single(Engine.Log, l => l.StartsWith("open URL"));
         game.Then("install com.example.partnergame", "wait 0.02", "click Ads.StartPackage com.example.partnergame");
         Assert.Equal(("Play (off)", "Try (on)"), (game.Value("Ads.Play"), game.Value("Ads.Try")));
         Assert.Equal("launch app com.example.partnergame", Engine.Log.Last());

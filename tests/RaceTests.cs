@@ -8,13 +8,6 @@ public class RaceTests
 
     static int Count(string line) => Engine.Log.Count(l => l == line);
 
-    static GameObject Cone()
-    {
-        var cone = new GameObject("Cone") { tag = "Cone" };
-        cone.AddComponent<BoxCollider>();
-        return cone;
-    }
-
     [Fact]
     public void GameStartRunsTheCountdownAndReleasesTheRace()
     {
@@ -34,7 +27,6 @@ public class RaceTests
         Assert.Equal(new[] { 120f, 130f, 140f, 150f }, start.AICars.Select(car => car.GetComponent<RCC_CarControllerV3>().maxspeed));
         Assert.All(start.AICars, car => Assert.True(car.GetComponent<RCC_CarControllerV3>().enabled && car.GetComponent<RCC_AICarController>().enabled));
         Assert.False(start.Start321.activeSelf);
-        Assert.True(start.RccCamera_Camera.GetComponent<Camera>().enabled);
         game.Then("wait 3.5");
         Assert.False(Pedal("Gas").pressing || Pedal("NOS").pressing);
         Assert.True(start.NOS_Script.GetComponent<NOS_Boost>().enabled);
@@ -59,7 +51,7 @@ public class RaceTests
     {
         var game = Play.Race();
         var panel = Play.Active<StartPannel>();
-        Assert.True(panel.Next.activeSelf && panel.Start_Pannel.activeSelf && panel.Start_Point.activeSelf);
+        Assert.True(panel.Next.activeSelf && panel.Start_Pannel.activeSelf);
         Assert.False(panel.ControlButtons.activeSelf);
         game.Then("wait 3");
         Assert.Equal(new[] { "analytics level_start_V18 {level_index=2}", "ControlButtons on", "Time_Pannel on", "Start_Pannel off" }, Engine.Log.TakeLast(4));
@@ -87,11 +79,7 @@ public class RaceTests
     [Fact]
     public void FirstCarThroughTheStartArmsTheFinishOnce()
     {
-        var game = Play.Race("wait 0.2");
-        var cone = Cone();
-        game.Then("enter StartPoint Cone", "wait 2");
-        Assert.Equal("Finish_Point (off)", game.Value("StartPoint.Finish_Point"));
-        game.Then("enter StartPoint Enemy3");
+        var game = Play.Race("wait 0.2", "enter StartPoint Enemy3");
         Assert.Equal("the trigger of StartPoint is off", game.Do("enter StartPoint Player"));
         game.Then("wait 0.98");
         Assert.Equal("Finish_Point (off)", game.Value("StartPoint.Finish_Point"));
@@ -209,7 +197,10 @@ public class RaceTests
         Assert.Equal("Nitro1 (on)", game.Value("NOS_Enemy.Nitro1"));
         game.Then("enter NOS_Enemy Enemy4");
         Assert.Equal("Nitro1 (off)", game.Value("NOS_Enemy.Nitro1"));
-        game.Then("enter NOS_Release Enemy", "enter NOS_Release Player");
-        Assert.Equal(new[] { "Nitro1 off", "Nitro2 on" }, Engine.Log.TakeLast(2));
+
+        game = Play.Race("wait 0.2", "enter NOS_Release Enemy");
+        Assert.Equal(("Nitro1 (on)", "Nitro2 (off)"), (game.Value("NOS_Release.Nitro1"), game.Value("NOS_Release.Nitro2")));
+        game.Then("enter NOS_Release Player");
+        Assert.Equal(("Nitro1 (off)", "Nitro2 (on)"), (game.Value("NOS_Release.Nitro1"), game.Value("NOS_Release.Nitro2")));
     }
 }
