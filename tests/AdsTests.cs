@@ -70,14 +70,14 @@ public class AdsTests
         game.Then("wait 0.2");
         Assert.DoesNotContain(Engine.Log, l => l.StartsWith("AdMob banner") || l.StartsWith("AdMob medium"));
         Assert.Null(GambitAdsManager.Instance.interstitial);
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
-            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob"));
+        var everyShow = new[] { "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
+            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob" };
+        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, everyShow));
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
 
         game = Play.Start("wait 0.2");
         PlayerPrefs.SetInt("remove_ads", 1);
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
-            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob"));
+        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, everyShow));
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
     }
 }

@@ -162,7 +162,7 @@ public class DrivingTests
     [InlineData(3, -3f, -150f)]
     public void BarriersPushThePlayerBackAndStopItsSideways(int level, float x, float push)
     {
-        var game = Play.Level(level, "wait 7", "click Nitro.Key", "wait 0.02", "move Player " + x + " 0 0", "stay HR_BarrierCollisionProtector Enemy", "stay HR_BarrierCollisionProtector Player", "wait 0.02");
+        var game = new Game().Level(level).Then("wait 7", "click Nitro.Key", "wait 0.02", "move Player " + x + " 0 0", "stay HR_BarrierCollisionProtector Enemy", "stay HR_BarrierCollisionProtector Player", "wait 0.02");
         var body = Play.Active<Nitro>().vehicle.GetComponent<Rigidbody>();
         Assert.Equal(new Vector3(push / 60, 0, 1000f / 60).ToString(), body.velocity.ToString());
         game.Then("stay HR_BarrierCollisionProtector Player", "wait 0.02");

@@ -71,7 +71,7 @@ public class LevelTests
     [Fact]
     public void BackClearsTheLevelAndOpensTheGarageASecondLater()
     {
-        var game = new Game().Garage().Then("click GarageCode.Next", "wait 2.2", "click SelectLevel.Level2", "click SelectLevel.StartRace", "wait 1.6");
+        var game = new Game().Garage().Then("click GarageCode.Next").Level(2);
         Assert.Equal((2, 2, 1), (PlayerPrefs.GetInt("CLevel"), PlayerPrefs.GetInt("StartRace"), PlayerPrefs.GetInt("Levels")));
         game.Then("click SelectLevel.Back");
         Assert.True(ButtonsCode.Check_Levels);

@@ -27,9 +27,9 @@ static class Play
     /// <summary>Level 2, reached from the menu by NextCode, on the frame its scripts start.</summary>
     public static Game Race(params string[] actions) => Start("wait 0.2", "click NextCode.N1", "wait 0.1", "wait 0.034").Then(actions);
 
-    /// <summary>A level picked and started from the level select, once its root is shown.</summary>
-    public static Game Level(int level, params string[] actions) =>
-        Start("wait 2.2", "click SelectLevel.Level" + level, "click SelectLevel.StartRace", "wait 1.6").Then(actions);
+    /// <summary>From the level select, once RestartCode is done: a level picked and started, until its root is shown.</summary>
+    public static Game Level(this Game game, int level) =>
+        game.Then("wait 2.2", "click SelectLevel.Level" + level, "click SelectLevel.StartRace", "wait 1.6");
 
     /// <summary>The menu, then the garage.</summary>
     public static Game Garage(this Game game) => game.Then("wait 0.2", "click GameQuit.Garage", "wait 0.2");

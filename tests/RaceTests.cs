@@ -94,7 +94,7 @@ public class RaceTests
     [InlineData(false)]
     public void PlayerAtTheFinishWinsTheScoreOnce(bool online)
     {
-        var game = Play.Level(2, "wait 6", "enter StartPoint Player", "wait 1.1", online ? "online" : "offline", "enter FinishPoint Enemy");
+        var game = new Game().Level(2).Then("wait 6", "enter StartPoint Player", "wait 1.1", online ? "online" : "offline", "enter FinishPoint Enemy");
         Assert.Equal((0, 1), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetInt("deathCount")));
         var finish = Play.Active<FinishPoint>();
         Assert.Equal((true, false), (finish.AudioListener1.GetComponent<AudioListener>().enabled, finish.AudioListener2.GetComponent<AudioListener>().enabled));
@@ -123,7 +123,7 @@ public class RaceTests
     [Fact]
     public void PlayerAtTheLosePointLosesAndTimeStops()
     {
-        var game = Play.Level(2, "wait 6", "enter EnemyFinish Enemy", "enter LosePoint Player");
+        var game = new Game().Level(2).Then("wait 6", "enter EnemyFinish Enemy", "enter LosePoint Player");
         var lose = Play.Active<LosePoint>();
         Assert.Equal(("True", "True"), (game.Value("StartPannel.ControlButtons.activeInHierarchy"), game.Value("GameStart.Control.activeInHierarchy")));
         game.Then("wait 0.48");
