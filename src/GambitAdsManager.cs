@@ -423,11 +423,11 @@ public class GambitAdsManager : MonoBehaviour
     //------------Unity to admob chain
     public void UnityAdmob()
     {
-        // Prefers a ready Unity Ads video and falls back to the AdMob interstitial. That fallback
-        // still applies the remove_ads and connectivity checks.
+        // Prefers a ready Unity Ads video and falls back to the AdMob interstitial. With remove_ads
+        // set it shows neither; the fallback also applies the connectivity checks.
         try
         {
-            if (UnityEngine.Advertisements.Advertisement.IsReady())
+            if (PlayerPrefs.GetInt("remove_ads") == 0 && UnityEngine.Advertisements.Advertisement.IsReady())
             {
                 UnityEngine.Advertisements.Advertisement.Show();
             }
@@ -443,12 +443,12 @@ public class GambitAdsManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Opposite order: AdMob interstitial first, Unity video otherwise. Runs only when online and
-    /// initialized, and has no try block of its own.
+    /// Opposite order: AdMob interstitial first, Unity video otherwise. Runs only without
+    /// remove_ads, online and initialized, and has no try block of its own.
     /// </summary>
     public void AdmobUnity()
     {
-        if (IsInternetConnection())
+        if (PlayerPrefs.GetInt("remove_ads") == 0 && IsInternetConnection())
         {
             if (CheckInitialization())
             {

@@ -39,13 +39,15 @@ public class GameQuit : MonoBehaviour
         {
             PlayerPrefs.SetFloat("Volume", 1f);
         }
-        // Audio starts unpaused with count 0, matching the sound-on state of the toggle.
+        // Audio starts unpaused; the first frame applies the saved Sound pref, which the toggle's
+        // count follows.
         AudioListener.pause = false;
         Check_Coins.text = PlayerPrefs.GetInt("Coins").ToString();
         myslider.value = PlayerPrefs.GetFloat("Volume");
 
 
-        count = 0;
+        count = PlayerPrefs.GetInt("Sound");
+        Check_Sound = true;
         CheckAd = true;
 
     }

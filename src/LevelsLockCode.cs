@@ -39,6 +39,7 @@ public class LevelsLockCode : MonoBehaviour {
 		// This block runs on the first frame. After that, T1 closes it unless the unlock-all key
 		// reopens it.
 		if (checkLevels) {
+			PlayerPrefs.DeleteKey ("Count_Challenges");
 			if (PlayerPrefs.GetInt ("Lock2") == 1) {
 				PlayerPrefs.SetInt ("Count_Challenges", PlayerPrefs.GetInt ("Count_Challenges") + 1);
 				Lock2.SetActive (false);

@@ -21,6 +21,7 @@ public class RayCastONOFF : MonoBehaviour {
     {
         if (col.gameObject.tag == "Player")
         {
+            CancelInvoke("T2");
             L.SetActive(true);
             R.SetActive(true);
         }

@@ -15,7 +15,7 @@ public class Runner : MonoBehaviour {
             speed += acceleration * Time.deltaTime;
         }
 
-        transform.position += Vector3.forward * speed;
+        transform.position += Vector3.forward * speed * Time.deltaTime;
         
 
     }

@@ -63,7 +63,7 @@ public class AdsTests
     }
 
     [Fact]
-    public void RemovedAdsShowNoAdMobButStillTheUnityVideo()
+    public void RemovedAdsShowNoAd()
     {
         var game = new Game();
         PlayerPrefs.SetInt("remove_ads", 1);
@@ -71,13 +71,13 @@ public class AdsTests
         Assert.DoesNotContain(Engine.Log, l => l.StartsWith("AdMob banner") || l.StartsWith("AdMob medium"));
         Assert.Null(GambitAdsManager.Instance.interstitial);
         var everyShow = new[] { "click GambitAdsManager.ShowSmallAdmobBanner", "click GambitAdsManager.ShowLargeAdmobBanner",
-            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob" };
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, everyShow));
+            "click GambitAdsManager.ShowInterstitial", "click GambitAdsManager.ShowInterstitial_Cash", "click GambitAdsManager.UnityAdmob", "click GambitAdsManager.AdmobUnity" };
+        Assert.Empty(After(game, everyShow));
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
 
         game = Play.Start("wait 0.2");
         PlayerPrefs.SetInt("remove_ads", 1);
-        Assert.Equal(new[] { "Unity Ads video shown" }, After(game, everyShow));
+        Assert.Empty(After(game, everyShow));
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
     }
 }

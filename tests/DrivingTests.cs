@@ -233,7 +233,7 @@ public class DrivingTests
         Assert.InRange(runner.speed, 1f, 1.02f);
         float z = runner.transform.position.z;
         game.Then("wait 1");
-        Assert.Equal(60 * runner.speed, runner.transform.position.z - z, 3);
+        Assert.Equal(runner.speed, runner.transform.position.z - z, 3);
 
         game.Then("enter Hit Enemy");
         Assert.Equal(0f, car.localEulerAngles.y, 3);

@@ -97,12 +97,15 @@ public class LevelTests
     }
 
     [Fact]
-    public void BoughtUnlockAllLevelsHidesItsButtons()
+    public void BoughtUnlockAllLevelsHidesItsButtonsAndKeepsTheCount()
     {
-        var game = Menu();
+        var game = new Game();
+        PlayerPrefs.SetInt("Lock2", 1);
+        game.Then("wait 0.2");
         PlayerPrefs.SetInt("UnLock_AllLevels", 1);
-        game.Then("wait 0.02");
+        game.Then("wait 0.2");
         Assert.False(Play.On("Unlock_AllLevels") || Play.On("Unlock_AllLevelsGlow"));
+        Assert.Equal("\"1\"", game.Value("LevelsLockCode.CountChallenges"));
     }
 
     [Fact]

@@ -183,6 +183,8 @@ namespace UnityEngine
             invokes.Add(new Pending { target = mb, method = method, due = Time.now + delay, frame = FrameCount });
         }
 
+        internal static void CancelInvoke(MonoBehaviour mb, string name) => invokes.RemoveAll(p => p.target == mb && p.method.Name == name);
+
         internal static void QueueDestroy(Object obj)
         {
             if (obj)
