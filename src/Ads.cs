@@ -12,8 +12,8 @@ public class Ads : MonoBehaviour {
 	{
 		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaObject pack = activity.Call<AndroidJavaObject> ("getPackageManager");
-		AndroidJavaObject intent = pack.Call<AndroidJavaObject> ("getLaunchIntentForPackage", package);
+		AndroidJavaObject packageManager = activity.Call<AndroidJavaObject> ("getPackageManager");
+		AndroidJavaObject intent = packageManager.Call<AndroidJavaObject> ("getLaunchIntentForPackage", package);
 		activity.Call ("startActivity", intent);
 	}
 
@@ -22,17 +22,17 @@ public class Ads : MonoBehaviour {
 	public bool CheckAppInstallation(string bundleId)
 	{
 		bool isAppInstalled = false;
-		AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject> ("getPackageManager");
-		AndroidJavaObject appInstance = null;
+		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
+		AndroidJavaObject packageManager = activity.Call<AndroidJavaObject> ("getPackageManager");
+		AndroidJavaObject intent = null;
 		// Any Java exception from the lookup is also treated as not installed.
 		try {		
-			appInstance = packageManager.Call<AndroidJavaObject> ("getLaunchIntentForPackage", bundleId);
+			intent = packageManager.Call<AndroidJavaObject> ("getLaunchIntentForPackage", bundleId);
 
 			// getLaunchIntentForPackage returns null when no launchable app has that package name,
 			// so null counts as not installed.
-			if (appInstance == null) {
+			if (intent == null) {
 				//User doesn't has the selected app
 				isAppInstalled = false;
 			} else {

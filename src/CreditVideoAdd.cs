@@ -43,12 +43,12 @@ public class CreditVideoAdd : MonoBehaviour {
 			// one.
 			Ad_Check=false;
 			UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions ();
-			options.resultCallback = AdCallbackhanler;
+			options.resultCallback = AdCallbackHandler;
 			UnityEngine.Advertisements.Advertisement.Show (zone, options);
 		}
 	}
 
-	private void AdCallbackhanler(UnityEngine.Advertisements.ShowResult result)
+	private void AdCallbackHandler(UnityEngine.Advertisements.ShowResult result)
 	{
 		switch(result)
 		{

@@ -44,7 +44,7 @@ public class GameTime : MonoBehaviour
 		// drops any overshoot past the second.
 		if (at >= 1 && timestop) 
 		{
-			DisplayTime.text = formateTime();
+			DisplayTime.text = formatTime();
 			Seconds--;
 			at = 0;
 		}
@@ -63,7 +63,7 @@ public class GameTime : MonoBehaviour
 
 	}
 
-	string formateTime()
+	string formatTime()
 	{
 		// For example, 75 gives "01:15".
 		int minutes = Seconds / 60;

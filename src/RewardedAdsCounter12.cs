@@ -43,11 +43,11 @@ public class RewardedAdsCounter12 : MonoBehaviour
     public void ShowAD(string zone = "rewardedVideo")
     {
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
 
         Advertisement.Show(zone, options);
     }
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {

@@ -26,11 +26,11 @@ public class StartPannel : MonoBehaviour {
 	
 	void T1(){
 
-        string eventNamee = "level_start_V18";
+        string eventName = "level_start_V18";
         Dictionary<string, object> eventValues = new Dictionary<string, object>();
         // level_index is the CLevel pref written by SelectLevel, or 0 if it was never set.
         eventValues.Add("level_index", (int)PlayerPrefs.GetInt("CLevel"));
-        Analytics.CustomEvent(eventNamee, eventValues);
+        Analytics.CustomEvent(eventName, eventValues);
 
         ControlButtons.SetActive(true);
 
