@@ -57,9 +57,7 @@ public class CreditVideoAdd : MonoBehaviour {
 			Check = true;
 			// Saved with the current culture's date format. TimeCheck parses it back with the same
 			// conversion, so the two must stay matched.
-			DateTime YT = DateTime.Now;
-			string YDT = Convert.ToString (YT);
-			PlayerPrefs.SetString ("HE", YDT);
+			PlayerPrefs.SetString ("HE", Convert.ToString (DateTime.Now));
 			Timer.SetActive (true);
 			break;
 		// Skipped and failed views grant nothing and save no time.
@@ -81,10 +79,7 @@ public class CreditVideoAdd : MonoBehaviour {
 	{
 		// Runs every frame. With no saved time, nothing here changes.
 		if (PlayerPrefs.HasKey ("HE")) {
-			string YesterdayDate = PlayerPrefs.GetString ("HE");
-			DateTime YesterdayDateTime = Convert.ToDateTime (YesterdayDate);
-			DateTime TodayDateTime = DateTime.Now;
-			TimeSpan ts = TodayDateTime.Subtract (YesterdayDateTime);
+			TimeSpan ts = DateTime.Now.Subtract (Convert.ToDateTime (PlayerPrefs.GetString ("HE")));
 			if (ts.Minutes > 1) 
 			{
 				Ad_Check = true;

@@ -68,7 +68,7 @@ public class GameTime : MonoBehaviour
 		// For example, 75 gives "01:15".
 		int minutes = Seconds / 60;
 		int seconds = Seconds % 60;
-		return (minutes.ToString("D2") + ":" + seconds.ToString("D2"));
+		return minutes.ToString("D2") + ":" + seconds.ToString("D2");
 	}
 	void ShowAds()
 	{

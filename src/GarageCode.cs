@@ -955,36 +955,28 @@ public class GarageCode : MonoBehaviour
         {
             // Coins are read again from PlayerPrefs rather than cached, so a balance changed
             // elsewhere since Buy is used as it stands. Example: 6200 - 5000 saves 1200.
-            int Money = PlayerPrefs.GetInt("Coins");
-            Money = Money - 5000;
-            PlayerPrefs.SetInt("Coins", Money);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 5000);
             PlayerPrefs.SetInt("Car2_Check",1);
             BuyButton.SetActive(false);
             PurchasedCarPannel.SetActive(false);
         }
         if (Car3)
         {
-            int Money = PlayerPrefs.GetInt("Coins");
-            Money = Money - 8000;
-            PlayerPrefs.SetInt("Coins", Money);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 8000);
             PlayerPrefs.SetInt("Car3_Check",1);
             BuyButton.SetActive(false);
             PurchasedCarPannel.SetActive(false);
         }
         if (Car4)
         {
-            int Money = PlayerPrefs.GetInt("Coins");
-            Money = Money - 12000;
-            PlayerPrefs.SetInt("Coins", Money);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 12000);
             PlayerPrefs.SetInt("Car4_Check",1);
             BuyButton.SetActive(false);
             PurchasedCarPannel.SetActive(false);
         }
         if (Car5)
         {
-            int Money = PlayerPrefs.GetInt("Coins");
-            Money = Money - 15000;
-            PlayerPrefs.SetInt("Coins", Money);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 15000);
             PlayerPrefs.SetInt("Car5_Check",1);
             BuyButton.SetActive(false);
             PurchasedCarPannel.SetActive(false);
@@ -1024,9 +1016,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car1_L1",3);
                 PlayerPrefs.SetInt("U_Car1_L3", 1);
                 BuyColorPannel.SetActive(false);
@@ -1044,9 +1034,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car1_L1", 4);
                 PlayerPrefs.SetInt("U_Car1_L4", 1);
                 BuyColorPannel.SetActive(false);
@@ -1061,9 +1049,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car1_L1", 5);
                 PlayerPrefs.SetInt("U_Car1_L5", 1);
                 BuyColorPannel.SetActive(false);
@@ -1078,9 +1064,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car1_L1", 6);
                 PlayerPrefs.SetInt("U_Car1_L6", 1);
                 BuyColorPannel.SetActive(false);
@@ -1096,9 +1080,7 @@ public class GarageCode : MonoBehaviour
             
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car1_L1", 7);
                 PlayerPrefs.SetInt("U_Car1_L7", 1);
                 BuyColorPannel.SetActive(false);
@@ -1114,9 +1096,7 @@ public class GarageCode : MonoBehaviour
             
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car1_L1", 8);
                 PlayerPrefs.SetInt("U_Car1_L8", 1);
                 BuyColorPannel.SetActive(false);
@@ -1132,9 +1112,7 @@ public class GarageCode : MonoBehaviour
            
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car1_L1", 9);
                 PlayerPrefs.SetInt("U_Car1_L9", 1);
                 BuyColorPannel.SetActive(false);
@@ -1150,9 +1128,7 @@ public class GarageCode : MonoBehaviour
             
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car1_L1", 10);
                 PlayerPrefs.SetInt("U_Car1_L10", 1);
                 BuyColorPannel.SetActive(false);
@@ -1168,9 +1144,7 @@ public class GarageCode : MonoBehaviour
            
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car1_L1", 11);
                 PlayerPrefs.SetInt("U_Car1_L11", 1);
                 BuyColorPannel.SetActive(false);
@@ -1186,9 +1160,7 @@ public class GarageCode : MonoBehaviour
            
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car1_L1", 12);
                 PlayerPrefs.SetInt("U_Car1_L12", 1);
                 BuyColorPannel.SetActive(false);
@@ -1203,9 +1175,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car2_L1", 3);
                 PlayerPrefs.SetInt("U_Car2_L3", 1);
                 BuyColorPannel.SetActive(false);
@@ -1220,9 +1190,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car2_L1", 4);
                 PlayerPrefs.SetInt("U_Car2_L4", 1);
                 BuyColorPannel.SetActive(false);
@@ -1237,9 +1205,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car2_L1", 5);
                 PlayerPrefs.SetInt("U_Car2_L5", 1);
                 BuyColorPannel.SetActive(false);
@@ -1254,9 +1220,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car2_L1", 6);
                 PlayerPrefs.SetInt("U_Car2_L6", 1);
                 BuyColorPannel.SetActive(false);
@@ -1271,9 +1235,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car2_L1", 7);
                 PlayerPrefs.SetInt("U_Car2_L7", 1);
                 BuyColorPannel.SetActive(false);
@@ -1288,9 +1250,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car2_L1", 8);
                 PlayerPrefs.SetInt("U_Car2_L8", 1);
                 BuyColorPannel.SetActive(false);
@@ -1305,9 +1265,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car2_L1", 9);
                 PlayerPrefs.SetInt("U_Car2_L9", 1);
                 BuyColorPannel.SetActive(false);
@@ -1322,9 +1280,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car2_L1", 10);
                 PlayerPrefs.SetInt("U_Car2_L10", 1);
                 BuyColorPannel.SetActive(false);
@@ -1339,9 +1295,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car2_L1", 11);
                 PlayerPrefs.SetInt("U_Car2_L11", 1);
                 BuyColorPannel.SetActive(false);
@@ -1356,9 +1310,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car2_L1", 12);
                 PlayerPrefs.SetInt("U_Car2_L12", 1);
                 BuyColorPannel.SetActive(false);
@@ -1373,9 +1325,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car3_L1", 3);
                 PlayerPrefs.SetInt("U_Car3_L3", 1);
                 BuyColorPannel.SetActive(false);        
@@ -1390,9 +1340,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car3_L1", 4);
                 PlayerPrefs.SetInt("U_Car3_L4", 1);
                 BuyColorPannel.SetActive(false);
@@ -1407,9 +1355,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car3_L1", 5);
                 PlayerPrefs.SetInt("U_Car3_L5", 1);
                 BuyColorPannel.SetActive(false);
@@ -1424,9 +1370,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car3_L1", 6);
                 PlayerPrefs.SetInt("U_Car3_L6", 1);
                 BuyColorPannel.SetActive(false);
@@ -1441,9 +1385,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car3_L1", 7);
                 PlayerPrefs.SetInt("U_Car3_L7", 1);
                 BuyColorPannel.SetActive(false);
@@ -1458,9 +1400,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car3_L1", 8);
                 PlayerPrefs.SetInt("U_Car3_L8", 1);
                 BuyColorPannel.SetActive(false);
@@ -1475,9 +1415,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car3_L1", 9);
                 PlayerPrefs.SetInt("U_Car3_L9", 1);
                 BuyColorPannel.SetActive(false);
@@ -1492,9 +1430,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car3_L1", 10);
                 PlayerPrefs.SetInt("U_Car3_L10", 1);
                 BuyColorPannel.SetActive(false);
@@ -1509,9 +1445,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car3_L1", 11);
                 PlayerPrefs.SetInt("U_Car3_L11", 1);
                 BuyColorPannel.SetActive(false);
@@ -1526,9 +1460,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car3_L1", 12);
                 PlayerPrefs.SetInt("U_Car3_L12", 1);
                 BuyColorPannel.SetActive(false);
@@ -1543,9 +1475,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car4_L1", 3);
                 PlayerPrefs.SetInt("U_Car4_L3", 1);
                 print("CheckUnlock");
@@ -1561,9 +1491,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car4_L1", 4);
                 PlayerPrefs.SetInt("U_Car4_L4", 1);
                 BuyColorPannel.SetActive(false);
@@ -1578,9 +1506,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car4_L1", 5);
                 PlayerPrefs.SetInt("U_Car4_L5", 1);
                 BuyColorPannel.SetActive(false);
@@ -1595,9 +1521,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car4_L1", 6);
                 PlayerPrefs.SetInt("U_Car4_L6", 1);
                 BuyColorPannel.SetActive(false);
@@ -1612,9 +1536,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car4_L1", 7);
                 PlayerPrefs.SetInt("U_Car4_L7", 1);
                 BuyColorPannel.SetActive(false);
@@ -1629,9 +1551,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car4_L1", 8);
                  PlayerPrefs.SetInt("U_Car4_L8", 1);
                 BuyColorPannel.SetActive(false);
@@ -1646,9 +1566,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car4_L1", 9);
                 PlayerPrefs.SetInt("U_Car4_L9", 1);
                 BuyColorPannel.SetActive(false);
@@ -1663,9 +1581,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car4_L1", 10);
                 PlayerPrefs.SetInt("U_Car4_L10", 1);
                 BuyColorPannel.SetActive(false);
@@ -1680,9 +1596,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car4_L1", 11);
                 PlayerPrefs.SetInt("U_Car4_L11", 1);
                 BuyColorPannel.SetActive(false);
@@ -1697,9 +1611,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car4_L1", 12);
                 PlayerPrefs.SetInt("U_Car4_L12", 1);
                 BuyColorPannel.SetActive(false);
@@ -1714,9 +1626,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car5_L1", 3);
                 PlayerPrefs.SetInt("U_Car5_L3", 1);
                 BuyColorPannel.SetActive(false);
@@ -1731,9 +1641,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car5_L1", 4);
                 PlayerPrefs.SetInt("U_Car5_L4", 1);
                 BuyColorPannel.SetActive(false);
@@ -1748,9 +1656,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car5_L1", 5);
                 PlayerPrefs.SetInt("U_Car5_L5", 1);
                 BuyColorPannel.SetActive(false);
@@ -1765,9 +1671,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 500)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 500;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 500);
                 PlayerPrefs.SetInt("Car5_L1", 6);
                 PlayerPrefs.SetInt("U_Car5_L6", 1);
                 BuyColorPannel.SetActive(false);
@@ -1782,9 +1686,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car5_L1", 7);
                 PlayerPrefs.SetInt("U_Car5_L7", 1);
                 BuyColorPannel.SetActive(false);
@@ -1799,9 +1701,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car5_L1", 8);
                 PlayerPrefs.SetInt("U_Car5_L8", 1);
                 BuyColorPannel.SetActive(false);
@@ -1816,9 +1716,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 800)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 800;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 800);
                 PlayerPrefs.SetInt("Car5_L1", 9);
                 PlayerPrefs.SetInt("U_Car5_L9", 1);
                 BuyColorPannel.SetActive(false);
@@ -1833,9 +1731,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car5_L1", 10);
                 PlayerPrefs.SetInt("U_Car5_L10", 1);
                 BuyColorPannel.SetActive(false);
@@ -1850,9 +1746,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car5_L1", 11);
                 PlayerPrefs.SetInt("U_Car5_L11", 1);
                 BuyColorPannel.SetActive(false);
@@ -1867,9 +1761,7 @@ public class GarageCode : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("Coins") >= 1000)
             {
-                int Cash_Subtract = PlayerPrefs.GetInt("Coins");
-                Cash_Subtract = Cash_Subtract - 1000;
-                PlayerPrefs.SetInt("Coins", Cash_Subtract);
+                PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
                 PlayerPrefs.SetInt("Car5_L1", 12);
                 PlayerPrefs.SetInt("U_Car5_L12", 1);
                 BuyColorPannel.SetActive(false);

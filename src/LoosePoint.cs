@@ -13,8 +13,8 @@ public class LoosePoint : MonoBehaviour
     void Start()
     {
         // Local values place Object relative to its parent, set once at start.
-        Object.transform.localPosition = (new Vector3(Position_X,Position_Y,Position_Z));
-        Object.transform.localEulerAngles = (new Vector3(Rotation_X,Rotation_Y,Rotation_Z));
+        Object.transform.localPosition = new Vector3(Position_X,Position_Y,Position_Z);
+        Object.transform.localEulerAngles = new Vector3(Rotation_X,Rotation_Y,Rotation_Z);
     }
     
     void Update()

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Text;
 
 public class SpeedLifter : MonoBehaviour {
     
@@ -16,8 +15,6 @@ public class SpeedLifter : MonoBehaviour {
 	
 	}
 	public void Enter(){
-
-		byte[] ss = ASCIIEncoding.ASCII.GetBytes(Speed.text);
 
 		AudioSource.PlayClipAtPoint (Click, transform.position);
 

@@ -29,7 +29,7 @@ public class StartPannel : MonoBehaviour {
         string eventName = "level_start_V18";
         Dictionary<string, object> eventValues = new Dictionary<string, object>();
         // level_index is the CLevel pref written by SelectLevel, or 0 if it was never set.
-        eventValues.Add("level_index", (int)PlayerPrefs.GetInt("CLevel"));
+        eventValues.Add("level_index", PlayerPrefs.GetInt("CLevel"));
         Analytics.CustomEvent(eventName, eventValues);
 
         ControlButtons.SetActive(true);
