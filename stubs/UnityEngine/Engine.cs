@@ -165,11 +165,8 @@ namespace UnityEngine
                 return;
             if (mb.enabled)
                 Wake(mb);
-            else if (mb.live)
-            {
-                mb.live = false;
-                Send(mb, "OnDisable");
-            }
+            else
+                Disable(mb);
         }
 
         internal static void Invoke(MonoBehaviour mb, string name, float delay)
@@ -209,11 +206,8 @@ namespace UnityEngine
             }
             else if (obj is Component c)
             {
-                if (c is MonoBehaviour mb && mb.live)
-                {
-                    mb.live = false;
-                    Send(mb, "OnDisable");
-                }
+                if (c is MonoBehaviour mb)
+                    Disable(mb);
                 c.gameObject.components.Remove(c);
                 Forget(c);
             }
@@ -284,13 +278,18 @@ namespace UnityEngine
         static void Sleep(GameObject go)
         {
             foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
-                if (mb.live)
-                {
-                    mb.live = false;
-                    Send(mb, "OnDisable");
-                }
+                Disable(mb);
             foreach (var child in go.transform.children.ToList())
                 Sleep(child.gameObject);
+        }
+
+        static void Disable(MonoBehaviour mb)
+        {
+            if (mb.live)
+            {
+                mb.live = false;
+                Send(mb, "OnDisable");
+            }
         }
 
         static void Forget(Component c)
